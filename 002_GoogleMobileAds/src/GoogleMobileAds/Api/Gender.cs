@@ -1,0 +1,7 @@
+namespace GoogleMobileAds.Api {
+/// <summary>
+/// Unknown is 0, so an unset field defaults to Unknown.
+/// </summary>
+public enum Gender {
+Unknown = 0, Male = 1, Female = 2 }
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+using System.Collections;
+
+public class ObjectPositionReseter : MonoBehaviour 
+{
+    public GameObject car;
+	// Use this for initialization
+	void Start ()
+    {
+        StartCoroutine("resetter");
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+	   
+	}
+    IEnumerator resetter()
+    {
+        // Scaled time, so this waits indefinitely while timeScale is zero.
+        yield return new WaitForSeconds(2);
+
+            print ("here reseting the position");
+
+            car.transform.position = this.gameObject.transform.position;
+            car.transform.rotation = this.gameObject.transform.rotation;
+            // Overrides the world copy above whenever the car and this object have different
+            // parents.
+            car.transform.localPosition = this.gameObject.transform.localPosition;
+            car.transform.localRotation = this.gameObject.transform.localRotation;
+
+    }
+}
