@@ -54,25 +54,25 @@ public class SmoothFollower : MonoBehaviour
             switch (PlayerPrefs.GetString("SelectedCar", "01"))
             {
                 case "01":
-                    target = InteriorCarCam1;
+                    target = ExteriorCamCam1;
                     break;
                 case "02":
-                    target = InteriorCarCam2;
+                    target = ExteriorCamCam2;
                     break;
                 case "03":
-                    target = InteriorCarCam3;
+                    target = ExteriorCamCam3;
                     break;
                 case "04":
-                    target = InteriorCarCam4;
+                    target = ExteriorCamCam4;
                     break;
                 case "05":
-                    target = InteriorCarCam5;
+                    target = ExteriorCamCam5;
                     break;
                 case "06":
-                    target = InteriorCarCam6;
+                    target = ExteriorCamCam6;
                     break;
                 case "07":
-                    target = InteriorCarCam7;
+                    target = ExteriorCamCam7;
                     break;
             }
         }

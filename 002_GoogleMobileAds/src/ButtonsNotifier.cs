@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using System.Collections.Generic;
 using System;
-using Stores;
 
 public class ButtonsNotifier : MonoBehaviour {
 
@@ -171,6 +170,8 @@ public class ButtonsNotifier : MonoBehaviour {
 	/// </summary>
 	public void onMultiplierPurchase()
 	{
+		Purchaser.Instance.Multiply();
+		popupInapp.alpha=1.0f;
 	}
 	
 	/// <summary>
@@ -178,6 +179,7 @@ public class ButtonsNotifier : MonoBehaviour {
 	/// </summary>
 	public void onRestore()
 	{
+		Purchaser.Instance.RestorePurchases();
 	}
 	
 	/// IAP END
@@ -380,12 +382,12 @@ public class ButtonsNotifier : MonoBehaviour {
 		cars[5] = Resources.Load<Sprite>("06/01");
 		cars[6] = Resources.Load<Sprite>("07/01");
 		selectedCar.sprite2D = carTextures[currentColor];
-		// Launch counter cycles 1, 2 and resets on the second launch. It is written here but no
-		// rate popup is shown from it in this class.
+		// Launch counter cycles 1, 2 and resets on the second launch, which shows the rate popup.
 		rateCount = PlayerPrefs.GetInt("gameLaunch", 0);
 		rateCount++;
 		if(rateCount >= 2) {
 			PlayerPrefs.SetInt("gameLaunch", 0);
+			ratePopup.alpha = 1f;
 		}
 		else{
 			PlayerPrefs.SetInt("gameLaunch", rateCount);
@@ -448,6 +450,7 @@ public class ButtonsNotifier : MonoBehaviour {
 	{
 		string lbAndroid = PlayerPrefs.GetString("AndroidLeaderboard1");
 		string lbIOS = PlayerPrefs.GetString("IOSLeaderboard1");
+		Social.ShowLeaderboardUI();
 	}
 	
 	/// <summary>

@@ -194,9 +194,7 @@ public class ChallangeManager : MonoBehaviour {
 
 	void Challange15FailCheck()
 	{
-		// && binds tighter than ||, so a hit fails the challenge even after Check has been
-		// cleared.
-		if (Check && Check && IGN.timerCount > 0 && IGN.isGameEnd || (Shared.Instance.isHit || Check && IGN.overTakeCount<5 && IGN.timerCount<0 && IGN.distanceCoverd<25)) {
+		if (Check && Check && IGN.timerCount > 0 && IGN.isGameEnd || (Check && Shared.Instance.isHit || Check && IGN.overTakeCount<5 && IGN.timerCount<0 && IGN.distanceCoverd<25)) {
 			Check = false;
 			UIChM.OnChallangeFail ();
 		}
@@ -215,9 +213,7 @@ public class ChallangeManager : MonoBehaviour {
 
 	void Challange14FailCheck()
 	{ 
-		// Evaluated as (Check && timer or end condition && overtakes < 5) || isHit, so any hit
-		// fails regardless of Check.
-		if (Check && (IGN.timerCount <= 0 || IGN.isGameEnd ) && IGN.overTakeCount < 5 || Shared.Instance.isHit) {
+		if (Check && (IGN.timerCount <= 0 || IGN.isGameEnd ) && IGN.overTakeCount < 5 || Check && Shared.Instance.isHit) {
 			if (IGN.timerCount < 0) {
 				TimeLabelResetter ();
 			}
@@ -245,7 +241,7 @@ public class ChallangeManager : MonoBehaviour {
 
 	void Challange13FailCheck()
 	{
-		if (Check && IGN.timerCount > 0 && IGN.isGameEnd || Shared.Instance.isHit) {
+		if (Check && IGN.timerCount > 0 && IGN.isGameEnd || Check && Shared.Instance.isHit) {
 			Check = false;
 			UIChM.OnChallangeFail ();
 		}
@@ -267,7 +263,7 @@ public class ChallangeManager : MonoBehaviour {
 	void Challange12FailCheck()
 	{ 
 
-		if (Check && Check && IGN.timerCount < 0 && IGN.distanceCoverd < 25 || Shared.Instance.isHit) {
+		if (Check && Check && IGN.timerCount < 0 && IGN.distanceCoverd < 25 || Check && Shared.Instance.isHit) {
 			if (IGN.timerCount < 0) {
 				TimeLabelResetter ();
 			}
@@ -292,7 +288,7 @@ public class ChallangeManager : MonoBehaviour {
 
 	void Challange11FailCheck()
 	{
-		if (Check && Check && IGN.timerCount < 0 && IGN.overTakeCount < 3 || Shared.Instance.isHit) {
+		if (Check && Check && IGN.timerCount < 0 && IGN.overTakeCount < 3 || Check && Shared.Instance.isHit) {
 			if (IGN.timerCount < 0) {
 				TimeLabelResetter ();
 			}
@@ -318,7 +314,7 @@ public class ChallangeManager : MonoBehaviour {
 
 	void Challange10FailCheck()
 	{
-		if ((Check && IGN.distanceCoverd * 10 < 400 && IGN.isGameEnd) || Shared.Instance.isHit || Check && IGN.distanceCoverd * 10 < 400 && IGN.timerCount < 0) {
+		if ((Check && IGN.distanceCoverd * 10 < 400 && IGN.isGameEnd) || Check && Shared.Instance.isHit || Check && IGN.distanceCoverd * 10 < 400 && IGN.timerCount < 0) {
 			if (IGN.timerCount < 0) {
 				TimeLabelResetter ();
 			}
@@ -339,7 +335,7 @@ public class ChallangeManager : MonoBehaviour {
 
 	void Challange9FailCheck()
 	{
-		if (Check && IGN.distanceCoverd * 10 < 500 && IGN.isGameEnd || Shared.Instance.isHit) {
+		if (Check && IGN.distanceCoverd * 10 < 500 && IGN.isGameEnd || Check && Shared.Instance.isHit) {
 			Check = false;
 			UIChM.OnChallangeFail ();
 		}
@@ -368,7 +364,7 @@ public class ChallangeManager : MonoBehaviour {
 	{
 		
 
-		if (Check && IGN.timerCount > 0 && IGN.isGameEnd || Shared.Instance.isHit) {
+		if (Check && IGN.timerCount > 0 && IGN.isGameEnd || Check && Shared.Instance.isHit) {
 			Check = false;
 			print ("i am going to call on fail fuction for challenge no 8   value of timer is " + IGN.timerCount + "value of game end is " + IGN.isGameEnd + "value of ishit is " + Shared.Instance.isHit);
 			UIChM.OnChallangeFail ();

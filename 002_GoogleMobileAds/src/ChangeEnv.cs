@@ -9,8 +9,7 @@ public class ChangeEnv : MonoBehaviour {
 	
 	void Awake ()
 	{
-		// Reads the environment from Shared, not from the PlayerPrefs value that the button
-		// writes.
+		// Reads the environment from Shared, which the button keeps in step with PlayerPrefs.
 		selectedEnv = Shared.Instance.env;
 		SetSelectedEnv();
 	}
@@ -35,6 +34,7 @@ public class ChangeEnv : MonoBehaviour {
 			}
 			// The button cycles "01", "02", "03" and back to "01", saves the choice and reloads
 			// the scene.
+			Shared.Instance.env = selectedEnv;
 			PlayerPrefs.SetString("SelectedEnv", selectedEnv);
 			Application.LoadLevelAsync(Application.loadedLevelName);
 		}

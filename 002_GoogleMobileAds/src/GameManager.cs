@@ -24,5 +24,6 @@ public class GameManager : MonoBehaviour {
 	IEnumerator ObjectActivator(GameObject obj)
 	{
 		yield return new WaitForSeconds (3);
+		obj.SetActive(true);
 	}
 }

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System;
 using System.Collections.Generic;
-using Stores;
 using UnityEngine.Advertisements;
 using UnityEngine.SocialPlatforms;
 
@@ -114,11 +113,12 @@ public class InGameNotifier : MonoBehaviour {
 
 	public void onAdsPurchaseClick()
 	{
-		
+		popupAds.alpha = 1;
 	}
 
 	public void onAdsPurchaseYes()
 	{
+		Purchaser.Instance.RemoveAds();
 	}
 
 	public void onAdsPurchaseNo()
@@ -138,6 +138,7 @@ public class InGameNotifier : MonoBehaviour {
 		string ios1 = PlayerPrefs.GetString("IOSLeaderboard1");
 		string ios2 = PlayerPrefs.GetString("IOSLeaderboard2");
 		string ios3 = PlayerPrefs.GetString("IOSLeaderboard3");
+		Social.ShowLeaderboardUI();
 	}
 
 
@@ -905,6 +906,7 @@ public class InGameNotifier : MonoBehaviour {
 		if(isGameStarted)
 		{	
 		UpdateGUI();
+		updateEnemyCar();
 			
 		if(CurrentCar.velo >= CurrentCar.MaxSpeed && isFast ==false)
 		{

@@ -2,9 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.Purchasing;
-using UnityEngine.Purchasing.Security;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 
 public class Purchaser : MonoBehaviour, IStoreListener
 {

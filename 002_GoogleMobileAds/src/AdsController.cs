@@ -1,0 +1,42 @@
+using UnityEngine;
+using GoogleMobileAds.Api;
+
+/// <summary>
+/// Keeps one Google interstitial loaded for the ad unit Setup names, and shows it on request.
+/// </summary>
+public class AdsController : MonoBehaviour {
+
+	public static AdsController instance;
+
+	private InterstitialAd interstitial;
+
+	void Awake()
+	{
+		instance = this;
+	}
+
+	void Start()
+	{
+		RequestInterstitial();
+	}
+
+	public void ShowIntertestial()
+	{
+		if(interstitial.IsLoaded())
+		{
+			interstitial.Show();
+			// An interstitial shows once; load the next one.
+			RequestInterstitial();
+		}
+	}
+
+	private void RequestInterstitial()
+	{
+		if(interstitial != null)
+		{
+			interstitial.Destroy();
+		}
+		interstitial = new InterstitialAd(setup.Setup.getGoogleAdsAndroid());
+		interstitial.LoadAd(new AdRequest.Builder().Build());
+	}
+}

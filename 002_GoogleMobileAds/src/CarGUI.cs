@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class CarGUI : MonoBehaviour {
+
+	// Pointed at the selected car by ChangeCar.
+	public TransformCarController car;
+}

@@ -1,0 +1,85 @@
+// The host's part of the start: boots the engine with the two scene builders, prints what the game
+// logs, and carries out typed commands: tap, wait, axis, press, show.
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public class Host
+{
+	static readonly string[] toggleSprites = { "sound", "music", "replay", "control01", "control02" };
+	readonly TextWriter output;
+
+	public Host(TextWriter output)
+	{
+		this.output = output;
+		Application.logMessageReceived += (message, stackTrace, type) => output.WriteLine(message);
+	}
+
+	public void Boot(string saveFolder)
+	{
+		Engine.Boot(saveFolder, Scenes.Names, Scenes.Build);
+		Engine.Step(1f / 60f);
+	}
+
+	public void Quit()
+	{
+		Engine.Quit();
+	}
+
+	public void Execute(string line)
+	{
+		int hash = line.IndexOf('#');
+		string[] words = (hash >= 0 ? line.Substring(0, hash) : line).Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0) return;
+		output.WriteLine("> " + string.Join(" ", words));
+		switch (words[0])
+		{
+			case "tap": Tap(words[1]); break;
+			case "wait": Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
+			case "axis": CrossPlatformInput.SetAxis(words[1], float.Parse(words[2], CultureInfo.InvariantCulture)); break;
+			case "press": CrossPlatformInput.SetButtonDown(words[1]); Settle(); break;
+			case "show": Show(); break;
+			default: output.WriteLine("unknown command: " + words[0]); break;
+		}
+	}
+
+	/// <summary>A tapped NGUI button: its public method on the open scene's active components, then one frame.</summary>
+	void Tap(string method)
+	{
+		var targets = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>()
+			.Where(b => b.GetType().Assembly == typeof(Shared).Assembly)
+			.Select(b => new { b, m = b.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance, null, Type.EmptyTypes, null) })
+			.Where(t => t.m != null).ToList();
+		if (targets.Count == 0) output.WriteLine("no button calls " + method + " in this scene");
+		foreach (var t in targets)
+		{
+			try { t.m.Invoke(t.b, null); }
+			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+		}
+		Settle();
+	}
+
+	/// <summary>Two frames: the one the input lands in, and a first frame for a scene it loads.</summary>
+	static void Settle()
+	{
+		Engine.Step(1f / 60f);
+		Engine.Step(1f / 60f);
+	}
+
+	void Show()
+	{
+		output.WriteLine("scene: " + Application.loadedLevelName);
+		var panels = UnityEngine.Object.FindObjectsOfType<UIPanel>().Where(p => p.alpha > 0f).Select(p => p.name);
+		output.WriteLine("panels: " + string.Join(", ", panels));
+		foreach (var label in UnityEngine.Object.FindObjectsOfType<UILabel>().Where(l => l.alpha > 0f && !string.IsNullOrEmpty(l.text)))
+			output.WriteLine("  " + label.name + ": " + label.text);
+		var shown = UnityEngine.Object.FindObjectsOfType<UI2DSprite>()
+			.Where(s => (toggleSprites.Contains(s.name) || s.name.EndsWith("Locked")) && s.alpha > 0f && s.transform.localScale != Vector3.zero)
+			.Select(s => s.name);
+		output.WriteLine("shown: " + string.Join(", ", shown));
+		if (GUI.frameDraws.Count > 1) output.WriteLine("speedometer needle: " + GUI.frameDraws[1].angle.ToString("0") + " degrees");
+	}
+}
