@@ -206,14 +206,12 @@ public static class Scenes
 		control.EnvStartPivot = envStart.transform;
 		control.EnvEndPivot = envEnd.transform;
 		car.AddComponent<BoxCollider>().size = carSize;
-		foreach (bool left in new[] { true, false })
+		Indicators(car, (light, left) =>
 		{
-			var light = Child(car, left ? "IndicatorLeft" : "IndicatorRight");
-			light.AddComponent<Renderer>().enabled = false;
 			var indicator = light.AddComponent<Indicator>();
 			indicator.car = ai;
 			indicator.isLeft = left;
-		}
+		});
 		return ai;
 	}
 
@@ -224,15 +222,24 @@ public static class Scenes
 		ai.lane = lane;
 		ai.spawnPoint = spawn;
 		car.AddComponent<BoxCollider>().size = carSize;
+		Indicators(car, (light, left) =>
+		{
+			var indicator = light.AddComponent<Indicator2Way>();
+			indicator.car = ai;
+			indicator.isLeft = left;
+		});
+		return ai;
+	}
+
+	/// <summary>A left and a right indicator light, off until the indicator blinks them.</summary>
+	static void Indicators(GameObject car, Action<GameObject, bool> addIndicator)
+	{
 		foreach (bool left in new[] { true, false })
 		{
 			var light = Child(car, left ? "IndicatorLeft" : "IndicatorRight");
 			light.AddComponent<Renderer>().enabled = false;
-			var indicator = light.AddComponent<Indicator2Way>();
-			indicator.car = ai;
-			indicator.isLeft = left;
+			addIndicator(light, left);
 		}
-		return ai;
 	}
 
 	static GameObject Segment(GameObject road, int i)

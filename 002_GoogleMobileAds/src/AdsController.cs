@@ -1,4 +1,5 @@
 using UnityEngine;
+using System;
 using GoogleMobileAds.Api;
 
 /// <summary>
@@ -25,8 +26,6 @@ public class AdsController : MonoBehaviour {
 		if(interstitial.IsLoaded())
 		{
 			interstitial.Show();
-			// An interstitial shows once; load the next one.
-			RequestInterstitial();
 		}
 	}
 
@@ -37,6 +36,13 @@ public class AdsController : MonoBehaviour {
 			interstitial.Destroy();
 		}
 		interstitial = new InterstitialAd(setup.Setup.getGoogleAdsAndroid());
+		interstitial.OnAdClosed += HandleAdClosed;
 		interstitial.LoadAd(new AdRequest.Builder().Build());
+	}
+
+	// An interstitial shows once; load the next when it closes.
+	private void HandleAdClosed(object sender, EventArgs args)
+	{
+		RequestInterstitial();
 	}
 }
