@@ -10,12 +10,16 @@ using UnityEngine;
 public class Host
 {
 	static readonly string[] toggleSprites = { "sound", "music", "replay", "control01", "control02" };
+	static Application.LogCallback printer;
 	readonly TextWriter output;
 
+	/// <summary>The newest host prints the game's log; one started before it stops printing.</summary>
 	public Host(TextWriter output)
 	{
 		this.output = output;
-		Application.logMessageReceived += (message, stackTrace, type) => output.WriteLine(message);
+		Application.logMessageReceived -= printer;
+		printer = (message, stackTrace, type) => output.WriteLine(message);
+		Application.logMessageReceived += printer;
 	}
 
 	public void Boot(string saveFolder)
