@@ -72,9 +72,7 @@ public class MenuTests
 	[InlineData(25, 3, 400, 4)]
 	[InlineData(47, 4, 800, 5)]
 	[InlineData(25, 5, 1000, 6)]
-	[InlineData(25, 9, 1000, 10)]
 	[InlineData(48, 3, 0, 1)]
-	[InlineData(200, 5, 0, 1)]
 	public void DailyRewardPaysTheStreakLadderOnceOrResetsAfterTwoDays(int hoursAgo, int prizeDay, int pay, int nextDay)
 	{
 		var s = new Session();

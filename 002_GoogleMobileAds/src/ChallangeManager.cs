@@ -194,7 +194,7 @@ public class ChallangeManager : MonoBehaviour {
 
 	void Challange15FailCheck()
 	{
-		if (Check && Check && IGN.timerCount > 0 && IGN.isGameEnd || (Check && Shared.Instance.isHit || Check && IGN.overTakeCount<5 && IGN.timerCount<0 && IGN.distanceCoverd<25)) {
+		if (Check && Check && IGN.timerCount > 0 && IGN.isGameEnd || (Check && Shared.Instance.isHit || Check && IGN.timerCount<0 && (IGN.overTakeCount<5 || IGN.distanceCoverd<25))) {
 			Check = false;
 			UIChM.OnChallangeFail ();
 		}
@@ -213,7 +213,7 @@ public class ChallangeManager : MonoBehaviour {
 
 	void Challange14FailCheck()
 	{ 
-		if (Check && (IGN.timerCount <= 0 || IGN.isGameEnd ) && IGN.overTakeCount < 5 || Check && Shared.Instance.isHit) {
+		if (Check && (IGN.timerCount <= 0 || IGN.isGameEnd ) && IGN.overTakeCount < 7 || Check && Shared.Instance.isHit) {
 			if (IGN.timerCount < 0) {
 				TimeLabelResetter ();
 			}
