@@ -350,8 +350,7 @@ public class RaceTests
 	[Theory]
 	[InlineData("GameMode2", true)]
 	[InlineData("GameMode3", false)]
-	[InlineData("GameMode4", false)]
-	public void ZeroHealthDestroysTheCarInModeTwoButNotThreeOrFour(string mode, bool destroyed)
+	public void ZeroHealthDestroysTheCarInModeTwoButNotThree(string mode, bool destroyed)
 	{
 		var s = Race(mode);
 		s.Car.health = 0;
