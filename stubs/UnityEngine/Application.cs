@@ -15,7 +15,6 @@ namespace UnityEngine
 		internal static bool inFixedStep;
 
 		public static float time { get; private set; }
-		public static float unscaledTime { get; private set; }
 		public static float unscaledDeltaTime { get; private set; }
 		public static int frameCount { get; private set; }
 		public static float timeScale = 1f;
@@ -26,14 +25,13 @@ namespace UnityEngine
 		{
 			frameCount++;
 			unscaledDeltaTime = dt;
-			unscaledTime += dt;
 			frameDelta = dt * timeScale;
 			time += frameDelta;
 		}
 
 		internal static void Reset()
 		{
-			time = unscaledTime = unscaledDeltaTime = frameDelta = 0f;
+			time = unscaledDeltaTime = frameDelta = 0f;
 			timeScale = 1f;
 		}
 	}
