@@ -1,6 +1,7 @@
 // The host's part of the start: boots the engine with the two scene builders, prints what the game
 // logs, and carries out typed commands: tap, wait, axis, press, show.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -50,20 +51,36 @@ public class Host
 		}
 	}
 
-	/// <summary>A tapped NGUI button: its public method on the open scene's active components, then one frame.</summary>
+	/// <summary>
+	/// A tapped NGUI button: as on a device, only a button that is shown and enabled takes the tap,
+	/// then its method runs and the game settles.
+	/// </summary>
 	void Tap(string method)
 	{
-		var targets = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>()
-			.Where(b => b.GetType().Assembly == typeof(Shared).Assembly)
-			.Select(b => new { b, m = b.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance, null, Type.EmptyTypes, null) })
-			.Where(t => t.m != null).ToList();
-		if (targets.Count == 0) output.WriteLine("no button calls " + method + " in this scene");
-		foreach (var t in targets)
+		List<KeyValuePair<UIButton, MonoBehaviour>> buttons;
+		if (!Scenes.ButtonsByMethod.TryGetValue(method, out buttons))
 		{
-			try { t.m.Invoke(t.b, null); }
-			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+			output.WriteLine("no button calls " + method + " in this scene");
+			return;
 		}
+		var shown = buttons.Where(b => Shown(b.Key.transform)).ToList();
+		var tapped = shown.FirstOrDefault(b => b.Key.isEnabled);
+		if (tapped.Key == null)
+		{
+			output.WriteLine(method + (shown.Count == 0 ? ": button hidden" : ": button disabled"));
+			return;
+		}
+		try { tapped.Value.GetType().GetMethod(method, Type.EmptyTypes).Invoke(tapped.Value, null); }
+		catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
 		Settle();
+	}
+
+	/// <summary>Shown: it and each object above it active, not scaled to zero, and no panel or widget on them at alpha 0.</summary>
+	static bool Shown(Transform t)
+	{
+		for (; t != null; t = t.parent)
+			if (!t.gameObject.activeSelf || t.localScale == Vector3.zero || t.GetComponents<UIRect>().Any(r => r.alpha <= 0f)) return false;
+		return true;
 	}
 
 	/// <summary>Two frames: the one the input lands in, and a first frame for a scene it loads.</summary>

@@ -1,6 +1,7 @@
 // The two scenes, built from the game's own components and wired as the Unity scenes would wire
 // them: every widget, panel, label, audio source, texture or object field gets its own object named
 // after the field, arrays get the length the code indexes, and the game's components are joined by hand.
+// Each button sits under the panel or object that shows it and calls one method of one component.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,6 +11,9 @@ using UnityEngine;
 public static class Scenes
 {
 	public static readonly string[] Names = { "Menu", "Race" };
+
+	/// <summary>The open scene's buttons, by the method each calls, with the component it calls.</summary>
+	public static readonly Dictionary<string, List<KeyValuePair<UIButton, MonoBehaviour>>> ButtonsByMethod = new Dictionary<string, List<KeyValuePair<UIButton, MonoBehaviour>>>();
 
 	static readonly HashSet<string> visiblePanels = new HashSet<string> { "MainMenu", "Background", "healthPanel", "scorePanel" };
 	static readonly Dictionary<string, int> arrayLengths = new Dictionary<string, int>
@@ -41,6 +45,7 @@ public static class Scenes
 
 	public static void Build(int index)
 	{
+		ButtonsByMethod.Clear();
 		if (index == 0) BuildMenu(); else BuildRace();
 	}
 
@@ -65,7 +70,9 @@ public static class Scenes
 
 		var ui = new GameObject("UIRoot");
 		ui.AddComponent<AudioSource>();
-		Wire(ui.AddComponent<ButtonsNotifier>());
+		var notifier = ui.AddComponent<ButtonsNotifier>();
+		Wire(notifier);
+		MenuButtons(notifier);
 
 		var showroom = Add<CarSelector>("Showroom");
 		showroom.cars = Enumerable.Range(1, 7).Select(i => Child(showroom.gameObject, "Car0" + i)).ToArray();
@@ -169,7 +176,7 @@ public static class Scenes
 		ign.count1.text = "1";
 		ign.go.text = "GO";
 		ign.PauseScreen.gameObject.AddComponent<TweenPanelAlpha>().enabled = false;
-		Add<HornListener>("HornButton");
+		var horn = Add<HornListener>("HornButton");
 
 		Wire(Add<SteeringwheelPlayer>("SteeringWheel"));
 
@@ -193,6 +200,74 @@ public static class Scenes
 		manager.ChallangeManager = challenge;
 
 		Add<roydest>("StartBanner");
+
+		// The race's buttons, under the screen that shows each.
+		Button(ign, ign.transform, ign.pause, "OnPauseClick");
+		Button(ign, ign.transform, ign.cameraButton, "OnChangeCameraClick");
+		Buttons(ign, horn, "OnHornPress");
+		Buttons(ign, arrows.transform, "OnclickLeftArrow", "OnclickRightArrow");
+		Buttons(ign, ign.PauseScreen, "OnPauseScreenRaceClick", "OnPauseScreenQuitClick", "OnPauseSoundClick", "OnPauseMusicClick", "OnPauseControl01Click", "OnPauseControl02Click");
+		Buttons(ign, ign.popup, "PopupYesClick", "PopupNoClick");
+		Buttons(ign, ign.GameOverScreen, "OnGameOverScreenRaceClick", "OnGameOverScreenQuitClick", "onLeaderBoard", "onAdsPurchaseClick");
+		Buttons(ign, ign.popupAds, "onAdsPurchaseYes", "onAdsPurchaseNo");
+		Buttons(ign, ign.replaybut.transform, "onReplayClicked");
+		Buttons(uiChallenge, uiChallenge.challangePannel, "PlayPressed");
+		Buttons(uiChallenge, uiChallenge.challangeCompletePannel, "PlayNextChallengePressed");
+		Buttons(uiChallenge, uiChallenge.challangeFailedPannel, "RetryPresssed");
+	}
+
+	/// <summary>
+	/// The menu's buttons, under the panel that is up when each can be reached; the car's lock
+	/// overlay sits on the showroom and the more buttons on the main menu.
+	/// </summary>
+	static void MenuButtons(ButtonsNotifier n)
+	{
+		n.carLock.transform.parent = n.CarSelection.transform;
+		foreach (var more in new[] { n.Facebook, n.Rating, n.NoAds, n.Restore }) more.transform.parent = n.MainMenu.transform;
+		Buttons(n, n.MainMenu, "OnRaceClick", "OnSettingsClick", "OnMoreButtonsClick", "OpenDailyRewards", "onLeaderBoard");
+		Buttons(n, n.Facebook, "onMoreGamesClick");
+		Buttons(n, n.Rating, "OnPlayStoreClicked");
+		Buttons(n, n.NoAds, "onAdsPurchase");
+		Buttons(n, n.Restore, "onRestore");
+		Buttons(n, n.ratePopup, "rateYes", "rateNo");
+		Buttons(n, n.RewardsScreen, "CloseDailyRewards");
+		Buttons(n, n.Settings, "OnSettingsSoundClick", "OnSettingsMusicClick", "OnSettingsReplayClick", "OnSettingsControl01Click", "OnSettingsControl02Click", "OnSettingsBackClick");
+		Buttons(n, n.CarSelection, "OnCarSelectionBackClick", "OnCarSelectionBuyCashClick", "onCarChangeLeft", "onCarChangeRight", "onCarPaintChangeLeft", "onCarPaintChangeRight");
+		Button(n, n.CarSelection, n.nextBt, "OnCarSelectionNextClick");
+		Button(n, n.CarSelection, n.powerUp1Bt, "upgradeSpeed");
+		Button(n, n.CarSelection, n.powerUp2Bt, "upgradeHandling");
+		Button(n, n.CarSelection, n.powerUp3Bt, "upgradeBraking");
+		Buttons(n, n.carLock, "carUnlockClicked");
+		Buttons(n, n.popup, "popupYesClicked", "popupNoClicked");
+		Buttons(n, n.popup2, "popup2YesClicked", "popup2NoClicked");
+		Buttons(n, n.BuyCashSelection, "on25000Click", "on60000Click", "on120000Click", "on250000Click", "on400000Click", "showRewardVideo", "OnBuyCashBackClick");
+		Button(n, n.BuyCashSelection, n.adsButton, "onAdsPurchase");
+		Button(n, n.BuyCashSelection, n.unlockBt, "onUnlockAllClick");
+		Button(n, n.BuyCashSelection, n.multiplierBt, "onMultiplierPurchase");
+		Button(n, n.popupInapp, n.inAppYes, "onPurchaseClose");
+		Button(n, n.popupInapp, n.inAppNo, "onPurchaseClose");
+		Buttons(n, n.GameMode, "GameMode1", "GameMode2", "GameMode3", "GameMode4", "GameMode5", "OnGameModeBack");
+		Button(n, n.challngePopUp, n.challngeNext, "ChallengeNextClicked");
+		Button(n, n.challngePopUp, n.challngeBack, "ChallengeBackClicked");
+		Buttons(n, n.DifficultySelection, "OnDifficultyNormalClick", "OnDifficultyHardClick", "OnDifficultyInsaneClick", "OnDifficultySelectionBackClick");
+		Buttons(n, n.popupDifficulty, "onDifficultyPopupYes", "onDifficultyPopupNo");
+		Buttons(n, n.LevelSelection, "OnLevelSelectionNextClick", "OnLevelSelectionNextClick2", "OnLevelSelectionNextClick3", "OnLevelSelectionBackClick");
+		Buttons(n, n.popupLevel, "onLevelPopupYes", "onLevelPopupNo");
+	}
+
+	/// <summary>A button named after each method, under the screen that shows it.</summary>
+	static void Buttons(MonoBehaviour target, Component screen, params string[] methods)
+	{
+		foreach (string method in methods) Button(target, screen, Child(screen.gameObject, method).AddComponent<UIButton>(), method);
+	}
+
+	/// <summary>Puts the button under its screen; a tap on it calls the method of the target.</summary>
+	static void Button(MonoBehaviour target, Component screen, UIButton button, string method)
+	{
+		button.transform.parent = screen.transform;
+		List<KeyValuePair<UIButton, MonoBehaviour>> list;
+		if (!ButtonsByMethod.TryGetValue(method, out list)) ButtonsByMethod[method] = list = new List<KeyValuePair<UIButton, MonoBehaviour>>();
+		list.Add(new KeyValuePair<UIButton, MonoBehaviour>(button, target));
 	}
 
 	static TransformCarControllerAI Traffic(string name, int lane, float z, float speed, GameObject envStart, GameObject envEnd)

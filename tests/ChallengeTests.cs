@@ -15,6 +15,7 @@ public class ChallengeTests
 		if (car2Owned) Shared.Instance.carLocked[1] = "0";
 		PlayerPrefs.SetString("SelectedCar", car);
 		if (env2Owned) PlayerPrefs.SetString("level2", "no");
+		s.Do(Session.ToModes);
 		s.Do("tap GameMode5", "tap ChallengeNextClicked");
 		return s;
 	}

@@ -7,6 +7,9 @@ using Xunit;
 
 public class MenuTests
 {
+	static readonly string[] ToShop = { "tap OnRaceClick", "tap OnCarSelectionBuyCashClick" };
+	static readonly string[] OpenMoreButtons = { "tap OnMoreButtonsClick", "wait 0.3" };
+
 	[Fact]
 	public void OpeningTheMenuShowsStartingCashLocksAndTriesSignIn()
 	{
@@ -107,13 +110,16 @@ public class MenuTests
 		Assert.Equal(0f, Session.Alpha("carLock"));
 	}
 
+	// Next takes no tap while the shown car or paint is locked.
 	[Theory]
 	[InlineData("onCarChangeLeft", 3000)]
 	[InlineData("onCarPaintChangeLeft", 500)]
-	public void BuyingTheShownCarOrPaintTakesItsPriceElseOpensBuyCash(string select, int price)
+	public void BuyingTheShownCarOrPaintTakesItsPriceAndFreesNextElseOpensBuyCash(string select, int price)
 	{
 		var s = new Session();
-		s.Do("tap OnRaceClick", "tap " + select);
+		s.Do("tap OnRaceClick", "tap " + select, "tap OnCarSelectionNextClick");
+		Assert.Contains("OnCarSelectionNextClick: button disabled", s.log.ToString());
+		Assert.Equal(1f, Session.Alpha("CarSelection"));
 		Assert.Equal(price.ToString(), Session.Text("carLockLabel"));
 		Shared.Instance.currency = price - 1;
 		s.Do("tap carUnlockClicked", "tap popupYesClicked");
@@ -125,6 +131,8 @@ public class MenuTests
 		Assert.Equal(0f, Session.Alpha("BuyCashSelection"));
 		Assert.Equal(0f, Session.Alpha("carLock"));
 		Assert.Equal("0", Session.Text("cashAmount"));
+		s.Do("tap OnCarSelectionNextClick");
+		Assert.Equal(1f, Session.Alpha("GameMode"));
 		s.Restart();
 		Assert.Equal("0", select == "onCarChangeLeft" ? Shared.Instance.carLocked[1] : Shared.Instance.carColor[1]);
 	}
@@ -136,6 +144,7 @@ public class MenuTests
 		s.Do("tap OnRaceClick", "tap upgradeSpeed", "tap popup2YesClicked");
 		Assert.Equal("4000", Session.Text("cashAmount"));
 		Assert.Equal("2000", Session.Text("powerUpLabel1"));
+		s.Do("tap OnCarSelectionBackClick");
 		s.StartRace();
 		Assert.Equal(0.65f, s.Car.MaxSpeed, 4);
 	}
@@ -148,6 +157,7 @@ public class MenuTests
 	public void UpgradeTiersCost1000_2000_3000ThenShowMax(string button, string label, int stat, float value, float first, float later)
 	{
 		var s = new Session();
+		s.Do("tap OnRaceClick");
 		for (int tier = 1; tier <= 3; tier++)
 		{
 			Assert.Equal((1000 * tier).ToString(), Session.Text(label));
@@ -193,14 +203,23 @@ public class MenuTests
 	[InlineData("OnLevelSelectionNextClick3", "onLevelPopupYes", "popupLevel", "level3Locked", 10000)]
 	[InlineData("OnDifficultyHardClick", "onDifficultyPopupYes", "popupDifficulty", "DifficultyHardLocked", 5000)]
 	[InlineData("OnDifficultyInsaneClick", "onDifficultyPopupYes", "popupDifficulty", "DifficultyInsaneLocked", 10000)]
-	public void LevelAndDifficultyUnlocksTakeTheirPriceElseOpenBuyCash(string button, string yes, string popup, string locked, int price)
+	public void LevelAndDifficultyUnlocksTakeTheirPriceElseOpenBuyCashWhereTheHiddenYesDoesNothing(string button, string yes, string popup, string locked, int price)
 	{
 		var s = new Session();
+		string[] toScreen = button.StartsWith("OnLevel") ? new[] { "tap GameMode1", "tap OnDifficultyNormalClick" } : new[] { "tap GameMode1" };
 		Shared.Instance.currency = price - 1;
-		s.Do("tap " + button);
+		s.Do(Session.ToModes);
+		s.Do(toScreen);
+		s.Do("tap " + button, "tap " + yes);
 		Assert.Equal(1f, Session.Alpha("BuyCashSelection"));
 		Assert.Equal(0f, Session.Alpha(popup));
+		Assert.Contains(yes + ": button hidden", s.log.ToString());
+		Assert.Equal(price - 1, Shared.Instance.currency);
+		Assert.Equal(1f, Session.Alpha(locked));
+		s.Restart();
 		Shared.Instance.currency = price;
+		s.Do(Session.ToModes);
+		s.Do(toScreen);
 		s.Do("tap " + button);
 		Assert.Equal(1f, Session.Alpha(popup));
 		s.Do("tap " + yes);
@@ -214,7 +233,8 @@ public class MenuTests
 	public void ChallengeNextStartsTheRaceInChallengeMode()
 	{
 		var s = new Session();
-		s.Do("tap OnRaceClick", "tap OnCarSelectionNextClick", "tap GameMode5");
+		s.Do(Session.ToModes);
+		s.Do("tap GameMode5");
 		Assert.Equal(1f, Session.Alpha("challngePopUp"));
 		s.Do("tap ChallengeNextClicked");
 		Assert.Equal("Race", Application.loadedLevelName);
@@ -231,6 +251,7 @@ public class MenuTests
 	public void UnpaidPurchaseReachesTheStoreAndGrantsNothing(string button, string product)
 	{
 		var s = new Session();
+		s.Do(ToShop);
 		s.Do("tap " + button);
 		Assert.Equal(1f, Session.Alpha("popupInapp"));
 		Assert.Contains("payment for " + product + " declined", s.log.ToString());
@@ -252,6 +273,7 @@ public class MenuTests
 		var s = new Session();
 		StandardPurchasingModule.Instance().paysForTests = true;
 		Shared.Instance.currency = 7000;
+		s.Do(ToShop);
 		s.Do("tap " + button);
 		Assert.Equal(cash, Shared.Instance.currency);
 		s.Restart();
@@ -263,6 +285,7 @@ public class MenuTests
 	{
 		var s = new Session();
 		StandardPurchasingModule.Instance().paysForTests = true;
+		s.Do(ToShop);
 		s.Do("tap onUnlockAllClick");
 		Assert.All(Shared.Instance.carLocked, price => Assert.Equal("0", price));
 		s.Restart();
@@ -275,6 +298,7 @@ public class MenuTests
 	{
 		var s = new Session();
 		StandardPurchasingModule.Instance().paysForTests = true;
+		s.Do(OpenMoreButtons);
 		s.Do("tap onAdsPurchase");
 		Assert.Equal(6676, PlayerPrefs.GetInt("Re112233"));
 		s.Restart();
@@ -288,7 +312,8 @@ public class MenuTests
 	public void RaceShowsAnInterstitialAndRewardVideoAUnityAd()
 	{
 		var s = new Session();
-		s.Do("tap OnRaceClick", "tap showRewardVideo");
+		s.Do(ToShop);
+		s.Do("tap showRewardVideo");
 		Assert.Equal(new[] { "YOUR_ANDROID_AD_UNIT_ID" }, InterstitialAd.shown);
 		Assert.Equal(1, Advertisement.shownCount);
 	}
@@ -297,6 +322,7 @@ public class MenuTests
 	public void RestoreReachesThePurchaserWhichSaysItIsNotSupportedHere()
 	{
 		var s = new Session();
+		s.Do(OpenMoreButtons);
 		s.Do("tap onRestore");
 		Assert.Contains("RestorePurchases FAIL. Not supported on this platform", s.log.ToString());
 	}
@@ -319,6 +345,7 @@ public class MenuTests
 	public void LeaderboardAndPlayStoreButtonsOpenThem()
 	{
 		var s = new Session();
+		s.Do(OpenMoreButtons);
 		s.Do("tap onLeaderBoard", "tap OnPlayStoreClicked");
 		Assert.Equal(1, Social.leaderboardUIShown);
 		Assert.Contains("OpenURL: https://play.google.com", s.log.ToString());

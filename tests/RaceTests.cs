@@ -22,6 +22,7 @@ public class RaceTests
 	{
 		var s = new Session();
 		PlayerPrefs.SetString("SelectedCar", "03");
+		s.Do(Session.ToModes);
 		s.Do("tap GameMode1", "tap OnDifficultyNormalClick", "tap OnLevelSelectionNextClick", "wait 1");
 		Assert.Equal(1f, Session.Alpha("count3"));
 		Assert.Equal(0f, s.Car.MaxSpeed);
@@ -183,6 +184,7 @@ public class RaceTests
 		var s = new Session();
 		PlayerPrefs.SetString("DifficultyHard", "no");
 		PlayerPrefs.SetString("DifficultyInsane", "no");
+		s.Do(Session.ToModes);
 		s.Do("tap GameMode1", "tap " + difficulty, "tap OnLevelSelectionNextClick");
 		Assert.Equal(scale, Time.timeScale);
 	}
@@ -207,6 +209,7 @@ public class RaceTests
 		var s = new Session();
 		Assert.True(Session.Active("Car01"));
 		Assert.False(Session.Active("Car02"));
+		s.Do(Session.ToModes);
 		s.Do("tap GameMode1", "tap OnDifficultyNormalClick", "tap OnLevelSelectionNextClick");
 		s.Car.transform.position = new Vector3(0f, 0f, 40f);
 		s.Do("wait 1.9");
@@ -242,10 +245,11 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void RemoveAdsPopupInTheRaceReachesTheStoreAndCloses()
+	public void RemoveAdsPopupOnGameOverReachesTheStoreAndCloses()
 	{
 		var s = Race();
-		s.Do("tap onAdsPurchaseClick");
+		s.Car.isDestroyed = true;
+		s.Do("wait 0.1", "tap onAdsPurchaseClick");
 		Assert.Equal(1f, Session.Alpha("popupAds"));
 		s.Do("tap onAdsPurchaseYes");
 		Assert.Contains("Store: payment for noads declined", s.log.ToString());
@@ -257,6 +261,7 @@ public class RaceTests
 	public void BackMirrorCameraComesOnThreeSecondsAfterTheStart()
 	{
 		var s = new Session();
+		s.Do(Session.ToModes);
 		s.Do("tap GameMode1", "tap OnDifficultyNormalClick", "tap OnLevelSelectionNextClick", "wait 2.9");
 		Assert.False(Session.Active("BackMirrorCam"));
 		s.Do("wait 0.2");
@@ -327,7 +332,7 @@ public class RaceTests
 		var ai = s.Race.AICars[0];
 		ai.lane = lane;
 		ai.transform.position = Ahead(s, aiX, dz);
-		s.Do("tap OverTakes");
+		s.Race.OverTakes();
 		Assert.Equal(counted, s.Race.overTakeCount);
 	}
 

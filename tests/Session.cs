@@ -50,10 +50,14 @@ public class Session
 		foreach (string command in commands) host.Execute(command);
 	}
 
-	/// <summary>Menu to race: Race, Next, the mode button, normal difficulty, first road, then the countdown.</summary>
+	/// <summary>Main menu to the mode screen: Race, then Next on the car shown.</summary>
+	public static readonly string[] ToModes = { "tap OnRaceClick", "tap OnCarSelectionNextClick" };
+
+	/// <summary>Menu to race: the mode button, normal difficulty, first road, then the countdown.</summary>
 	public void StartRace(string mode = "GameMode1")
 	{
-		Do("tap OnRaceClick", "tap OnCarSelectionNextClick", "tap " + mode, "tap OnDifficultyNormalClick", "tap OnLevelSelectionNextClick", "wait 4");
+		Do(ToModes);
+		Do("tap " + mode, "tap OnDifficultyNormalClick", "tap OnLevelSelectionNextClick", "wait 4");
 	}
 
 	public InGameNotifier Race { get { return GameObject.FindGameObjectWithTag("InGame").GetComponent<InGameNotifier>(); } }
