@@ -138,6 +138,18 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void ALockedCarsPaintIsNotSoldBeforeTheCar()
+	{
+		var s = new Session();
+		s.Do("tap OnRaceClick", "tap onCarPaintChangeLeft", "tap onCarChangeLeft");
+		Shared.Instance.currency = 1500;
+		s.Do("tap carUnlockClicked", "tap popupYesClicked");
+		Assert.Equal(1f, Session.Alpha("BuyCashSelection"));
+		Assert.Equal(1500f, Shared.Instance.currency);
+		Assert.Equal("1000", Shared.Instance.carColor[1]);
+	}
+
+	[Fact]
 	public void BoughtSpeedUpgradeRaisesTheNextRacesTopSpeed()
 	{
 		var s = new Session();

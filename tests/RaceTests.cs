@@ -77,8 +77,8 @@ public class RaceTests
 		var ai = s.Race.AICars[2];
 		ai.MaxSpeed = s.Car.MaxSpeed;
 		ai.transform.position = Ahead(s, 3.0209f, -2f);
-		s.Do("wait 1");
-		Assert.True(s.Race.overTakeCount > 0);
+		s.Do("wait 1.5"); // three checks with the car still alongside count it once
+		Assert.Equal(1, s.Race.overTakeCount);
 		Assert.Equal(s.Race.overTakeCount.ToString(), Session.Text("overtakeLabel"));
 		Assert.Matches(@"^0[01]\.\ds$", Session.Text("topSpeedLabel"));
 	}
@@ -168,9 +168,13 @@ public class RaceTests
 		var ai = s.Race.AICars[1];
 		ai.lane = 3;
 		ai.transform.position = Ahead(s, 1.1068f, 12f);
+		var behind = s.Race.AICars[4];
+		behind.lane = 3;
+		behind.transform.position = Ahead(s, 1.1068f, -4.5f);
 		s.Do("tap OnHornPress");
 		int side = ai.ChangingLane;
 		Assert.NotEqual(0, side);
+		Assert.Equal(0, behind.ChangingLane);
 		s.Do("wait 0.5");
 		Assert.True(ai.transform.FindChild(side < 0 ? "IndicatorLeft" : "IndicatorRight").GetComponent<Renderer>().enabled);
 	}
@@ -186,6 +190,8 @@ public class RaceTests
 		PlayerPrefs.SetString("DifficultyInsane", "no");
 		s.Do(Session.ToModes);
 		s.Do("tap GameMode1", "tap " + difficulty, "tap OnLevelSelectionNextClick");
+		Assert.Equal(scale, Time.timeScale);
+		s.Do("wait 4", "tap OnPauseClick", "tap OnPauseScreenRaceClick");
 		Assert.Equal(scale, Time.timeScale);
 	}
 

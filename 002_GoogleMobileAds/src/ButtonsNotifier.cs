@@ -1591,7 +1591,7 @@ public class ButtonsNotifier : MonoBehaviour {
 				popup.alpha = 0f;
 			}
 			carPowerUps();
-		}else if(Shared.Instance.currency >= colorPrice && float.Parse(Shared.Instance.carColor[currentColor]) > 0){
+		}else if(carPrice == 0 && Shared.Instance.currency >= colorPrice && float.Parse(Shared.Instance.carColor[currentColor]) > 0){
 			// set color unlocked
 			Shared.Instance.carColor[currentColor] = "0";
 			Shared.Instance.storeCarColor(currentCar.ToString());

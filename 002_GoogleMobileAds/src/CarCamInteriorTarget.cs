@@ -34,9 +34,7 @@ public class CarCamInteriorTarget : MonoBehaviour {
 
 	
 		transform.position= new Vector3 (transform.position.x, transform.position.y, transform.position.z);
-		// Passes quaternion components (x, z of the car, y of this object) to Rotate as Euler
-		// degrees, so the rotation accumulates every frame.
-		transform.Rotate(car.transform.rotation.x,transform.rotation.y,car.transform.rotation.z);
+		transform.rotation = car.transform.rotation;
 
 	
 

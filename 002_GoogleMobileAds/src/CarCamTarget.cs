@@ -37,9 +37,7 @@ public class CarCamTarget : MonoBehaviour {
 		// Holds this target at a fixed offset from the car each frame. With the defaults it sits 3
 		// units below and 0.6 units behind the car.
 		transform.position= new Vector3 (car.transform.position.x, car.transform.position.y + HeightFromCar, car.transform.position.z + DistanceFromCar);
-		// Rotate takes quaternion components here as degrees and adds them every frame instead of
-		// copying the car's rotation.
-		transform.Rotate(car.transform.rotation.x,car.transform.rotation.y,car.transform.rotation.z);
+		transform.rotation = car.transform.rotation;
 
 	} 
 

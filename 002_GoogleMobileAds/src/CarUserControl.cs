@@ -94,7 +94,7 @@ public class CarUserControl : MonoBehaviour
             // Clamped at 0 so the health == 0 check fires: 15 health becomes 0, not -5.
             car.health = car.health > 20 ? car.health - 20 : 0;
 
-            if (transform.position.z > 0.1f)
+            if (col.gameObject.transform.position.z - transform.position.z > 0.1f)
             {
                 car.centerFrontSpark.SetActive(true);
                 Invoke("StopCenterSpark", .5f);

@@ -58,6 +58,8 @@ public class InGameNotifier : MonoBehaviour {
 
 	private int						 SavedHighscore;
 	private int						 tempLane2;
+	// Cars counted as overtaken, each once until it is ahead of the player again.
+	private HashSet<Transform>		 overtaken = new HashSet<Transform>();
 
 	public int						 overTakeCount = 0;
 	private bool					 isFast= false;
@@ -612,11 +614,12 @@ public class InGameNotifier : MonoBehaviour {
 	
 	/// <summary>
 	/// An overtake counts when the player is in lane n, an AI car is in lane n+1, the AI is 1 to
-	/// 1.8 units to the player's right in x, and it is 0 to 5 units behind in z. Lane 4 has no lane
-	/// to its right, so it never counts.
+	/// 1.8 units to the player's right in x, and it is 0 to 5 units behind in z, once for each pass.
+	/// Lane 4 has no lane to its right, so it never counts.
 	/// </summary>
 	public void OverTakes()
 	{		
+		overtaken.RemoveWhere(t => t.position.z >= CurrentCar.transform.position.z);
 		
 		// x is mapped to lanes 1 to 4 by fixed bands. Positions in the gaps between bands, or
 		// outside them, give 0, and 0 never counts.
@@ -639,7 +642,7 @@ public class InGameNotifier : MonoBehaviour {
 							
 							if(AICars[i].transform.position.z - CurrentCar.transform.position.z < 0)
 							{
-								if(AICars[i].transform.position.z - CurrentCar.transform.position.z > -5)
+								if(AICars[i].transform.position.z - CurrentCar.transform.position.z > -5 && overtaken.Add(AICars[i].transform))
 								{
 									
 									overTakeCount++;
@@ -665,7 +668,7 @@ public class InGameNotifier : MonoBehaviour {
 							
 							if(AICars[i].transform.position.z - CurrentCar.transform.position.z < 0)
 							{
-								if(AICars[i].transform.position.z - CurrentCar.transform.position.z > -5)
+								if(AICars[i].transform.position.z - CurrentCar.transform.position.z > -5 && overtaken.Add(AICars[i].transform))
 								{
 									
 									overTakeCount++;
@@ -689,7 +692,7 @@ public class InGameNotifier : MonoBehaviour {
 							
 							if(AICars[i].transform.position.z - CurrentCar.transform.position.z < 0)
 							{
-								if(AICars[i].transform.position.z - CurrentCar.transform.position.z > -5)
+								if(AICars[i].transform.position.z - CurrentCar.transform.position.z > -5 && overtaken.Add(AICars[i].transform))
 								{
 									
 									overTakeCount++;
@@ -719,7 +722,7 @@ public class InGameNotifier : MonoBehaviour {
 							
 							if(AICars2Way[i].transform.position.z - CurrentCar.transform.position.z < 0)
 							{
-								if(AICars2Way[i].transform.position.z - CurrentCar.transform.position.z > -5)
+								if(AICars2Way[i].transform.position.z - CurrentCar.transform.position.z > -5 && overtaken.Add(AICars2Way[i].transform))
 								{
 									
 									overTakeCount++;
@@ -744,7 +747,7 @@ public class InGameNotifier : MonoBehaviour {
 							
 							if(AICars2Way[i].transform.position.z - CurrentCar.transform.position.z < 0)
 							{
-								if(AICars2Way[i].transform.position.z - CurrentCar.transform.position.z > -5)
+								if(AICars2Way[i].transform.position.z - CurrentCar.transform.position.z > -5 && overtaken.Add(AICars2Way[i].transform))
 								{
 									
 									overTakeCount++;
@@ -768,7 +771,7 @@ public class InGameNotifier : MonoBehaviour {
 							
 							if(AICars2Way[i].transform.position.z - CurrentCar.transform.position.z < 0)
 							{
-								if(AICars2Way[i].transform.position.z - CurrentCar.transform.position.z > -5)
+								if(AICars2Way[i].transform.position.z - CurrentCar.transform.position.z > -5 && overtaken.Add(AICars2Way[i].transform))
 								{
 									
 									overTakeCount++;
@@ -797,7 +800,7 @@ public class InGameNotifier : MonoBehaviour {
 							
 							if(AICars2WayOp[i].transform.position.z - CurrentCar.transform.position.z < 0)
 							{
-								if(AICars2WayOp[i].transform.position.z - CurrentCar.transform.position.z > -5)
+								if(AICars2WayOp[i].transform.position.z - CurrentCar.transform.position.z > -5 && overtaken.Add(AICars2WayOp[i].transform))
 								{
 									
 									overTakeCount++;
@@ -821,7 +824,7 @@ public class InGameNotifier : MonoBehaviour {
 							
 							if(AICars2WayOp[i].transform.position.z - CurrentCar.transform.position.z < 0)
 							{
-								if(AICars2WayOp[i].transform.position.z - CurrentCar.transform.position.z > -5)
+								if(AICars2WayOp[i].transform.position.z - CurrentCar.transform.position.z > -5 && overtaken.Add(AICars2WayOp[i].transform))
 								{
 									
 									overTakeCount++;
@@ -845,7 +848,7 @@ public class InGameNotifier : MonoBehaviour {
 							
 							if(AICars2WayOp[i].transform.position.z - CurrentCar.transform.position.z < 0)
 							{
-								if(AICars2WayOp[i].transform.position.z - CurrentCar.transform.position.z > -5)
+								if(AICars2WayOp[i].transform.position.z - CurrentCar.transform.position.z > -5 && overtaken.Add(AICars2WayOp[i].transform))
 								{
 									
 									overTakeCount++;
@@ -1174,8 +1177,8 @@ public class InGameNotifier : MonoBehaviour {
 	
 	public void OnPauseClick ()
 	{
-		// Pausing sets time scale to 0. Resuming sets it to 1, so the difficulty scale from Awake
-		// is lost after a pause.
+		// Pausing sets time scale to 0; resuming gives back the difficulty scale from Awake (1 in
+		// challenge mode, which PlayPressed runs at 1).
 		Time.timeScale = 0;
 		PauseScreen.alpha = 1;
 		
@@ -1214,7 +1217,7 @@ public class InGameNotifier : MonoBehaviour {
 			else
 			{
 				PauseScreen.alpha = 0f;
-				Time.timeScale = 1;
+				Time.timeScale = Shared.Instance.isChallengeMode ? 1 : Difficulty == 2 ? 1.3f : Difficulty == 3 ? 1.4f : 1;
 			}
 	}
 	
@@ -1227,9 +1230,8 @@ public class InGameNotifier : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Finds the AI car in the player's lane with the smallest z difference. Cars behind give
-	/// negative differences, so they win over cars ahead. That car changes lane if the difference
-	/// is below 20.
+	/// Finds the nearest AI car ahead in the player's lane. That car changes lane if it is less
+	/// than 20 ahead.
 	/// </summary>
 	public void OnHornPress()
 	{
@@ -1252,7 +1254,7 @@ public class InGameNotifier : MonoBehaviour {
 		{
 			for(int i = 0; i< AICars.Length; i++)
 			{
-				if(AICars[i].lane == tempLane)
+				if(AICars[i].lane == tempLane && AICars[i].transform.position.z > CurrentCar.transform.position.z)
 				{
 					if(AICars[i].transform.position.z - CurrentCar.transform.position.z < difference)
 					{
@@ -1268,7 +1270,7 @@ public class InGameNotifier : MonoBehaviour {
 		{
 			for(int i = 0; i<AICars2Way.Length; i++)
 			{
-				if(AICars2Way[i].lane == tempLane)
+				if(AICars2Way[i].lane == tempLane && AICars2Way[i].transform.position.z > CurrentCar.transform.position.z)
 				{
 					if(AICars2Way[i].transform.position.z - CurrentCar.transform.position.z < difference)
 					{

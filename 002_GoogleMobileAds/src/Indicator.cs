@@ -21,8 +21,10 @@ public class Indicator : MonoBehaviour
 		{
 			if(isLeft == true && !blinkMe)
 			{
-				// blinkMe is set before starting so later frames do not start a second coroutine.
+				// blinkMe is set before starting so later frames do not start a second coroutine, and a
+				// blink still waiting out the last lane change is stopped.
 				blinkMe = true;
+				StopCoroutine("IndicatorBlink");
 				StartCoroutine("IndicatorBlink");
 			}
 		}
@@ -31,6 +33,7 @@ public class Indicator : MonoBehaviour
 			if(isLeft == false && !blinkMe)
 			{
 				blinkMe = true;
+				StopCoroutine("IndicatorBlink");
 				StartCoroutine("IndicatorBlink");
 			}
 		}

@@ -22,12 +22,11 @@ public class ObjectPositionReseter : MonoBehaviour
 
             print ("here reseting the position");
 
-            car.transform.position = this.gameObject.transform.position;
-            car.transform.rotation = this.gameObject.transform.rotation;
-            // Overrides the world copy above whenever the car and this object have different
-            // parents.
+            // The world copy comes last, so it holds whatever parents the car and this object have.
             car.transform.localPosition = this.gameObject.transform.localPosition;
             car.transform.localRotation = this.gameObject.transform.localRotation;
+            car.transform.position = this.gameObject.transform.position;
+            car.transform.rotation = this.gameObject.transform.rotation;
 
     }
 }

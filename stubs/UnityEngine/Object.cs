@@ -148,6 +148,7 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
+		internal string method;
 		internal float resumeAt;
 		internal int resumeFrame;
 		internal bool done;
@@ -170,7 +171,15 @@ namespace UnityEngine
 			MethodInfo m = Engine.FindMethod(GetType(), methodName);
 			if (m == null) throw new ArgumentException("Coroutine '" + methodName + "' couldn't be started");
 			object[] args = m.GetParameters().Length == 0 ? null : new[] { value };
-			return StartCoroutine((IEnumerator)m.Invoke(this, args));
+			Coroutine co = StartCoroutine((IEnumerator)m.Invoke(this, args));
+			co.method = methodName;
+			return co;
+		}
+
+		/// <summary>Stops the coroutines this behaviour started by that method name.</summary>
+		public void StopCoroutine(string methodName)
+		{
+			foreach (var co in Engine.coroutines.Where(c => c.owner == this && c.method == methodName)) co.done = true;
 		}
 
 		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, 0f); }
