@@ -199,7 +199,7 @@ public static class Scenes
 		manager.backMirrorCam.SetActive(false);
 		manager.ChallangeManager = challenge;
 
-		Add<roydest>("StartBanner");
+		Add<DestroyAfterDelay>("StartBanner");
 
 		// The race's buttons, under the screen that shows each.
 		Button(ign, ign.transform, ign.pause, "OnPauseClick");

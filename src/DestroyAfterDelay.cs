@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class roydest : MonoBehaviour {
+public class DestroyAfterDelay : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
