@@ -21,7 +21,7 @@ public class AdsController : MonoBehaviour {
 		RequestInterstitial();
 	}
 
-	public void ShowIntertestial()
+	public void ShowInterstitial()
 	{
 		if(interstitial.IsLoaded())
 		{

@@ -989,7 +989,7 @@ public class ButtonsNotifier : MonoBehaviour {
 		{
 			
 		}else{
-			AdsController.instance.ShowIntertestial();
+			AdsController.instance.ShowInterstitial();
 		}
 
 

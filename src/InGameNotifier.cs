@@ -989,7 +989,7 @@ public class InGameNotifier : MonoBehaviour {
 					counter++;
 					if (counter < 4) 
 					{
-						AdsController.instance.ShowIntertestial ();
+						AdsController.instance.ShowInterstitial ();
 					} 
 					else 
 					{

@@ -132,7 +132,7 @@ public class UIChallengeManager : MonoBehaviour {
 			// Calls 1 to 3 show an interstitial. Call 4 shows a Unity ad and resets the count to
 			// 0.
 			if (counter < 4) {
-				AdsController.instance.ShowIntertestial ();
+				AdsController.instance.ShowInterstitial ();
 			} else {
 				UnityAdsHelper.ShowAd ();
 			
@@ -180,7 +180,7 @@ public class UIChallengeManager : MonoBehaviour {
 		} else {
 			counter++;		
 			if (counter < 4) {
-				AdsController.instance.ShowIntertestial ();
+				AdsController.instance.ShowInterstitial ();
 			} else {
 				UnityAdsHelper.ShowAd ();
 				
