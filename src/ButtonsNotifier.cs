@@ -117,7 +117,7 @@ public class ButtonsNotifier : MonoBehaviour {
 	/// </summary>
 	public void on60000Click()
 	{
-		Purchaser.Instance.Get6000Coins();
+		Purchaser.Instance.Get60000Coins();
 		popupInapp.alpha=1.0f;
 	}
 
@@ -126,7 +126,7 @@ public class ButtonsNotifier : MonoBehaviour {
 	/// </summary>
 	public void on120000Click()
 	{
-		Purchaser.Instance.Get12000Coins();
+		Purchaser.Instance.Get120000Coins();
 		popupInapp.alpha=1.0f;
 	}
 	public void on250000Click()

@@ -80,7 +80,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
     {
         BuyProductID(unlock);
     }
-    public void Get12000Coins()
+    public void Get120000Coins()
     {
         BuyProductID(twelveTH);
     }
@@ -96,7 +96,7 @@ public class Purchaser : MonoBehaviour, IStoreListener
     {
         BuyProductID(FourLac);
     }
-    public void Get6000Coins()
+    public void Get60000Coins()
     {
         BuyProductID(SixTH);
     }
