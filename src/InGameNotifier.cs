@@ -57,7 +57,7 @@ public class InGameNotifier : MonoBehaviour {
 	public UILabel					 TotalLabel;
 
 	private int						 SavedHighscore;
-	private int						 tempLane2;
+	private int						 playerLane;
 	// Cars counted as overtaken, each once until it is ahead of the player again.
 	private HashSet<Transform>		 overtaken = new HashSet<Transform>();
 
@@ -133,13 +133,6 @@ public class InGameNotifier : MonoBehaviour {
 	}
 	public void onLeaderBoard()
 	{
-		string ach1 = PlayerPrefs.GetString("AndroidLeaderboard1");
-		string ach2 = PlayerPrefs.GetString("AndroidLeaderboard2");
-		string ach3 = PlayerPrefs.GetString("AndroidLeaderboard3");
-
-		string ios1 = PlayerPrefs.GetString("IOSLeaderboard1");
-		string ios2 = PlayerPrefs.GetString("IOSLeaderboard2");
-		string ios3 = PlayerPrefs.GetString("IOSLeaderboard3");
 		Social.ShowLeaderboardUI();
 	}
 
@@ -213,8 +206,6 @@ public class InGameNotifier : MonoBehaviour {
 	}
 	public string GetProjectName()
 	{
-		string[] s = Application.dataPath.Split('/');
-		string folder = s[s.Length - 2];
 		string n = Application.productName;
 		Debug.Log("project = " + n);
 		return n;
@@ -623,7 +614,7 @@ public class InGameNotifier : MonoBehaviour {
 		
 		// x is mapped to lanes 1 to 4 by fixed bands. Positions in the gaps between bands, or
 		// outside them, give 0, and 0 never counts.
-		tempLane2  = CurrentCar.transform.position.x > -3.7723 && CurrentCar.transform.position.x <  -2.2696 ? 1 :
+		playerLane  = CurrentCar.transform.position.x > -3.7723 && CurrentCar.transform.position.x <  -2.2696 ? 1 :
 				CurrentCar.transform.position.x >  -2.0485 && CurrentCar.transform.position.x < -0.165 ?  2 :
 				CurrentCar.transform.position.x >  0.165 && CurrentCar.transform.position.x < 2.0485 ?  3 :
 				CurrentCar.transform.position.x > 2.2696 && CurrentCar.transform.position.x < 3.7723 ? 4 : 0;
@@ -633,7 +624,7 @@ public class InGameNotifier : MonoBehaviour {
 			for(int i = 0; i<AICars.Length; i++)
 			{
 				
-				if(tempLane2 == 1 && AICars[i].lane ==2)
+				if(playerLane == 1 && AICars[i].lane ==2)
 				{
 					if(CurrentCar.transform.position.x - AICars[i].transform.position.x > -1.8)
 					{
@@ -659,7 +650,7 @@ public class InGameNotifier : MonoBehaviour {
 					}
 				}
 				
-				if(tempLane2 == 2 && AICars[i].lane ==3)
+				if(playerLane == 2 && AICars[i].lane ==3)
 				{
 					if(CurrentCar.transform.position.x - AICars[i].transform.position.x > -1.8)
 					{
@@ -683,7 +674,7 @@ public class InGameNotifier : MonoBehaviour {
 					}
 				}
 				
-				if(tempLane2 == 3 && AICars[i].lane ==4)
+				if(playerLane == 3 && AICars[i].lane ==4)
 				{
 					if(CurrentCar.transform.position.x - AICars[i].transform.position.x > -1.8)
 					{
@@ -713,7 +704,7 @@ public class InGameNotifier : MonoBehaviour {
 			for (int i = 0; i < AICars2Way.Length; i++)
 			{
 				
-				if(tempLane2 == 1 && AICars2Way[i].lane ==2)
+				if(playerLane == 1 && AICars2Way[i].lane ==2)
 				{
 					if(CurrentCar.transform.position.x - AICars2Way[i].transform.position.x > -1.8)
 					{
@@ -738,7 +729,7 @@ public class InGameNotifier : MonoBehaviour {
 					}
 				}
 				
-				if(tempLane2 == 2 && AICars2Way[i].lane ==3)
+				if(playerLane == 2 && AICars2Way[i].lane ==3)
 				{
 					if(CurrentCar.transform.position.x - AICars2Way[i].transform.position.x > -1.8)
 					{
@@ -762,7 +753,7 @@ public class InGameNotifier : MonoBehaviour {
 					}
 				}
 				
-				if(tempLane2 == 3 && AICars2Way[i].lane ==4)
+				if(playerLane == 3 && AICars2Way[i].lane ==4)
 				{
 					if(CurrentCar.transform.position.x - AICars2Way[i].transform.position.x > -1.8)
 					{
@@ -791,7 +782,7 @@ public class InGameNotifier : MonoBehaviour {
 			for (int i = 0; i < AICars2WayOp.Length; i++)
 			{
 				
-				if(tempLane2 == 1 && AICars2WayOp[i].lane ==2)
+				if(playerLane == 1 && AICars2WayOp[i].lane ==2)
 				{
 					if(CurrentCar.transform.position.x - AICars2WayOp[i].transform.position.x > -1.8)
 					{
@@ -815,7 +806,7 @@ public class InGameNotifier : MonoBehaviour {
 					}
 				}
 				
-				if(tempLane2 == 2 && AICars2WayOp[i].lane ==3)
+				if(playerLane == 2 && AICars2WayOp[i].lane ==3)
 				{
 					if(CurrentCar.transform.position.x - AICars2WayOp[i].transform.position.x > -1.8)
 					{
@@ -839,7 +830,7 @@ public class InGameNotifier : MonoBehaviour {
 					}
 				}
 				
-				if(tempLane2 == 3 && AICars2WayOp[i].lane ==4)
+				if(playerLane == 3 && AICars2WayOp[i].lane ==4)
 				{
 					if(CurrentCar.transform.position.x - AICars2WayOp[i].transform.position.x > -1.8)
 					{
@@ -1031,11 +1022,9 @@ public class InGameNotifier : MonoBehaviour {
 			// The reward is parsed back from the displayed distance, so it follows the label
 			// format. For example, 12.35 km gives 123.5, which shows as "124" after rounding to
 			// whole coins.
-			string tempDisValue = distance.text;
-			float disFloatvalue = float.Parse (tempDisValue);
-			float distemp = disFloatvalue * 10f;
+			float distanceMoney = float.Parse (distance.text) * 10f;
 
-			GameOverDistanceMoney.text = distemp.ToString ("f0");
+			GameOverDistanceMoney.text = distanceMoney.ToString ("f0");
 
 			totalSpeed.text = elapsedTime.ToString ("00.0")+" S";
 			
@@ -1098,17 +1087,17 @@ public class InGameNotifier : MonoBehaviour {
 			// The score that goes to the highscore and leaderboard is the coin total, not
 			// distance. Convert.ToInt32 rounds 457.2 to 457. If the TryParse above failed, this
 			// reads whatever totalMoney already showed.
-			int totalResult1 = System.Convert.ToInt32(float.Parse (totalMoney.text));
+			int totalScore = System.Convert.ToInt32(float.Parse (totalMoney.text));
 			
 			SavedHighscore = PlayerPrefs.GetInt ("Highscore");
 			
 			// A tie still rewrites the highscore; the shown highscore is always the larger of the
 			// two.
-			if(totalResult1 >= SavedHighscore)
+			if(totalScore >= SavedHighscore)
 			{
-				PlayerPrefs.SetInt("Highscore", totalResult1);
+				PlayerPrefs.SetInt("Highscore", totalScore);
 				
-				totalHighscore.text = totalResult1.ToString ();
+				totalHighscore.text = totalScore.ToString ();
 			}
 			else
 			{
@@ -1119,30 +1108,26 @@ public class InGameNotifier : MonoBehaviour {
 			string LB2 = PlayerPrefs.GetString ("AndroidLeaderboard2");
 			string LB3 = PlayerPrefs.GetString ("AndroidLeaderboard3");
 
-			string LB4 = PlayerPrefs.GetString ("IOSLeaderboard1");
-			string LB5 = PlayerPrefs.GetString ("IOSLeaderboard2");
-			string LB6 = PlayerPrefs.GetString ("IOSLeaderboard3");
-
 			// Scores are reported only when signed in. Mode 4 reports to the same board as mode 1.
 			// Each board id is read from PlayerPrefs and may be empty.
 			if (Social.localUser.authenticated) {
 				if (Shared.Instance.mode == 1) {
-					Social.ReportScore (totalResult1, LB1, (bool success) => {
+					Social.ReportScore (totalScore, LB1, (bool success) => {
 						Debug.Log (success ? "Reported score successfully" : "Failed to report score");
 					});
 				}
 				if (Shared.Instance.mode == 2) {
-					Social.ReportScore (totalResult1, LB2, (bool success) => {
+					Social.ReportScore (totalScore, LB2, (bool success) => {
 						Debug.Log (success ? "Reported score successfully" : "Failed to report score");
 					});
 				}
 				if (Shared.Instance.mode == 3) {
-					Social.ReportScore (totalResult1, LB3, (bool success) => {
+					Social.ReportScore (totalScore, LB3, (bool success) => {
 						Debug.Log (success ? "Reported score successfully" : "Failed to report score");
 					});
 				}
 				if (Shared.Instance.mode == 4) {
-					Social.ReportScore (totalResult1, LB1, (bool success) => {
+					Social.ReportScore (totalScore, LB1, (bool success) => {
 						Debug.Log (success ? "Reported score successfully" : "Failed to report score");
 					});
 				}
