@@ -316,9 +316,6 @@ public class ButtonsNotifier : MonoBehaviour {
 	/// order matters: carPowerUps needs carsStructure and the locks before it runs.
 	/// </summary>
 	void Start () {
-		string unity5andriod = PlayerPrefs.GetString("GoogleAdsAndroid");
-		string unity5ios = PlayerPrefs.GetString("GoogleAdsIOS");
-
 		RewardOpen=false;
 		dayCheck();
 		
@@ -448,8 +445,6 @@ public class ButtonsNotifier : MonoBehaviour {
 	/// </summary>
 	public void onLeaderBoard()
 	{
-		string lbAndroid = PlayerPrefs.GetString("AndroidLeaderboard1");
-		string lbIOS = PlayerPrefs.GetString("IOSLeaderboard1");
 		Social.ShowLeaderboardUI();
 	}
 	
@@ -474,10 +469,7 @@ public class ButtonsNotifier : MonoBehaviour {
 	/// </summary>
 	public void rateYes()
 	{
-		string androidURL = PlayerPrefs.GetString("AndroidURL");
-		string iosURL = PlayerPrefs.GetString("IOSURL");
-		
-		Application.OpenURL(androidURL);
+		Application.OpenURL(PlayerPrefs.GetString("AndroidURL"));
 	}
 	/// <summary>
 	/// opens play store
@@ -872,11 +864,11 @@ public class ButtonsNotifier : MonoBehaviour {
 		}
 		else
 		{
-			Vector3 inner1 = new Vector3(MoreButtons.transform.localPosition.x,RatingsPosition.y);
-			Vector3 inner2 = new Vector3(MoreButtons.transform.localPosition.x,NoAdsPosition.y);
-			Vector3 inner3 = new Vector3(MoreButtons.transform.localPosition.x,RestorePosition.y);
+			Vector3 ratingTarget = new Vector3(MoreButtons.transform.localPosition.x,RatingsPosition.y);
+			Vector3 noAdsTarget = new Vector3(MoreButtons.transform.localPosition.x,NoAdsPosition.y);
+			Vector3 restoreTarget = new Vector3(MoreButtons.transform.localPosition.x,RestorePosition.y);
 			// Facebook sits 93 units above the Rating slot.
-			Vector3 inner4 = new Vector3(MoreButtons.transform.localPosition.x,RatingsPosition.y+93);
+			Vector3 facebookTarget = new Vector3(MoreButtons.transform.localPosition.x,RatingsPosition.y+93);
 
 			TweenScale.Begin(Facebook.gameObject, MoreButtonsTransitionTime, Vector3.one);
 			TweenScale.Begin(Rating.gameObject, MoreButtonsTransitionTime, Vector3.one);
@@ -884,10 +876,10 @@ public class ButtonsNotifier : MonoBehaviour {
 			TweenScale.Begin(Restore.gameObject, MoreButtonsTransitionTime, Vector3.one);
 			
 			
-			TweenPosition.Begin(Facebook.gameObject, MoreButtonsTransitionTime, inner4);
-			TweenPosition.Begin(Rating.gameObject, MoreButtonsTransitionTime, inner1);
-			TweenPosition.Begin(NoAds.gameObject, MoreButtonsTransitionTime, inner2);
-			TweenPosition.Begin(Restore.gameObject, MoreButtonsTransitionTime, inner3);
+			TweenPosition.Begin(Facebook.gameObject, MoreButtonsTransitionTime, facebookTarget);
+			TweenPosition.Begin(Rating.gameObject, MoreButtonsTransitionTime, ratingTarget);
+			TweenPosition.Begin(NoAds.gameObject, MoreButtonsTransitionTime, noAdsTarget);
+			TweenPosition.Begin(Restore.gameObject, MoreButtonsTransitionTime, restoreTarget);
 			
 			TweenRotation.Begin(MoreButtons.gameObject, MoreButtonsTransitionTime, Quaternion.Euler(0f, 0f, 180f));
 			morebuttonstate = ToggleButtonStates.Open;
@@ -1660,16 +1652,14 @@ public class ButtonsNotifier : MonoBehaviour {
 		// still pays; 48 hours gives 2 and resets.
 		System.TimeSpan difference = playTime.Subtract(oldTime);
 		
-		System.DateTime SubTime = oldTime.AddDays(1);
+		System.DateTime nextRewardTime = oldTime.AddDays(1);
 		
 		// Time until the next claim is PlayDate + 1 day − now. For example PlayDate 10:00 and now
 		// 16:30 gives 17:30:00. The label drops the Days part, so it only reads correctly within a
 		// 24-hour window.
-		System.TimeSpan difference1 = SubTime.Subtract(playTime);
+		System.TimeSpan timeLeft = nextRewardTime.Subtract(playTime);
 		
-		string von = string.Format("{0:D2}:{1:D2}:{2:D2}", difference1.Hours, difference1.Minutes, difference1.Seconds);
-		
-		RewardTimeLeft.text = "NEXT REWARD: "+von;
+		RewardTimeLeft.text = "NEXT REWARD: "+string.Format("{0:D2}:{1:D2}:{2:D2}", timeLeft.Hours, timeLeft.Minutes, timeLeft.Seconds);
 		
 		// Negative spans under a day (clock set back) also land here, because Days truncates to 0.
 		if(difference.Days == 0)
