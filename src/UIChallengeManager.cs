@@ -62,7 +62,7 @@ public class UIChallengeManager : MonoBehaviour {
 
 		// Challenge numbers start at 1 and the array starts at 0, so challenge 1 shows
 		// descriptions[0].
-		PopUpText.GetComponent<UILabel> ().text = descriptions [Challangeno - 1];
+		PopUpText.text = descriptions [Challangeno - 1];
 	}
 	public void save()
 	{
@@ -143,17 +143,17 @@ public class UIChallengeManager : MonoBehaviour {
 			// The reward is saved at once, so reloading the scene keeps the cash.
 			Shared.Instance.currency += 500;
 			Shared.Instance.SaveScore();
-			TotallcashLabel.GetComponent<UILabel>().text = Shared.Instance.currency.ToString();
+			TotallcashLabel.text = Shared.Instance.currency.ToString();
 			
 			Time.timeScale = 0f;
 			challangeCompletePannel.alpha = 1;
 			// After challenge 15 the sequence wraps back to 1.
 			if (Challangeno < 15) {
-				challangeCompleteText.GetComponent<UILabel>().text = ChallaengeCompleteString;
+				challangeCompleteText.text = ChallaengeCompleteString;
 
 			Challangeno++;
 			} else {
-				challangeCompleteText.GetComponent<UILabel>().text = LastChallaengeCompleteString;
+				challangeCompleteText.text = LastChallaengeCompleteString;
 			Challangeno = 1;
 			}
 			// The advanced number must be saved before the reload, or the same challenge repeats.
@@ -175,7 +175,7 @@ public class UIChallengeManager : MonoBehaviour {
 		Time.timeScale = 0f;
 
 		challangeFailedPannel.alpha = 1;
-		challangeFailedText.GetComponent<UILabel> ().text = ChallaengeFailedString;
+		challangeFailedText.text = ChallaengeFailedString;
 		if (PlayerPrefs.GetInt ("Re112233") == 6676) {
 		} else {
 			counter++;		
@@ -249,13 +249,13 @@ public class UIChallengeManager : MonoBehaviour {
 			// challenge.
 			if (float.Parse(Shared.Instance.carLocked[1]) > 0) {
 				print ("we are inside if and value of car is  "+Shared.Instance.carLocked[1]);
-				unlockDescriptionText.GetComponent<UILabel>().text="You need to unlock 2nd car to play this challenge";
+				unlockDescriptionText.text="You need to unlock 2nd car to play this challenge";
 				unlockDescriptionPannel.alpha = 1;
 				challangePannel.alpha = 0;
 				Time.timeScale = 0f;
 
 			} else if (PlayerPrefs.GetString ("SelectedCar", "01") == "01") {
-				unlockDescriptionText.GetComponent<UILabel>().text="You can not play this challenge with first car select any other car";
+				unlockDescriptionText.text="You can not play this challenge with first car select any other car";
 				unlockDescriptionPannel.alpha = 1;
 				challangePannel.alpha = 0;
 				Time.timeScale = 0f;
@@ -275,7 +275,7 @@ public class UIChallengeManager : MonoBehaviour {
 
 
 			} else {
-				unlockDescriptionText.GetComponent<UILabel>().text="You need to unlock 2nd envoirement to play this level";
+				unlockDescriptionText.text="You need to unlock 2nd envoirement to play this level";
 				unlockDescriptionPannel.alpha = 1;
 			}
 			break;
