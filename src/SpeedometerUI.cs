@@ -92,6 +92,6 @@ void Awake()
 	// Update is called once per frame
 	void Update ()
 	{
-        speed = car.GetComponent<TransformCarController>().velo* 210;
+        speed = car.velo* 210;
     }
 }
