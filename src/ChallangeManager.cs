@@ -183,7 +183,7 @@ public class ChallangeManager : MonoBehaviour {
 	{
 		// Needs at least 5 overtakes and a distance of 25 or more, with no hit, while the timer
 		// has not gone negative.
-		if (Check && Check && IGN.timerCount >= 0 && IGN.overTakeCount>=5 && !Shared.Instance.isHit && IGN.distanceCoverd>=25) {
+		if (Check && IGN.timerCount >= 0 && IGN.overTakeCount>=5 && !Shared.Instance.isHit && IGN.distanceCoverd>=25) {
 			if (IGN.timerCount < 0) {
 				TimeLabelResetter ();
 			}
@@ -194,7 +194,7 @@ public class ChallangeManager : MonoBehaviour {
 
 	void Challange15FailCheck()
 	{
-		if (Check && Check && IGN.timerCount > 0 && IGN.isGameEnd || (Check && Shared.Instance.isHit || Check && IGN.timerCount<0 && (IGN.overTakeCount<5 || IGN.distanceCoverd<25))) {
+		if (Check && IGN.timerCount > 0 && IGN.isGameEnd || (Check && Shared.Instance.isHit || Check && IGN.timerCount<0 && (IGN.overTakeCount<5 || IGN.distanceCoverd<25))) {
 			Check = false;
 			UIChM.OnChallangeFail ();
 		}
@@ -205,7 +205,7 @@ public class ChallangeManager : MonoBehaviour {
 	 void Challange14SuccessCheck()
 	{
 		
-		if (Check && Check && IGN.timerCount >= 0 && IGN.overTakeCount>=7 && !Shared.Instance.isHit) {
+		if (Check && IGN.timerCount >= 0 && IGN.overTakeCount>=7 && !Shared.Instance.isHit) {
 			Check = false;
 			UIChM.OnChallangeComplete ();
 		}
@@ -251,7 +251,7 @@ public class ChallangeManager : MonoBehaviour {
 
 	 void Challange12SuccessCheck()
 	{
-		if (Check && Check && IGN.timerCount > 0 && IGN.distanceCoverd >= 25 && !Shared.Instance.isHit) {
+		if (Check && IGN.timerCount > 0 && IGN.distanceCoverd >= 25 && !Shared.Instance.isHit) {
 			if (IGN.timerCount < 0) {
 				TimeLabelResetter ();
 			}
@@ -263,7 +263,7 @@ public class ChallangeManager : MonoBehaviour {
 	void Challange12FailCheck()
 	{ 
 
-		if (Check && Check && IGN.timerCount < 0 && IGN.distanceCoverd < 25 || Check && Shared.Instance.isHit) {
+		if (Check && IGN.timerCount < 0 && IGN.distanceCoverd < 25 || Check && Shared.Instance.isHit) {
 			if (IGN.timerCount < 0) {
 				TimeLabelResetter ();
 			}
@@ -277,7 +277,7 @@ public class ChallangeManager : MonoBehaviour {
 	 void Challange11SuccessCheck()
 	{
 
-		if (Check && Check && IGN.timerCount > 0 && IGN.overTakeCount >= 3 && !Shared.Instance.isHit) {
+		if (Check && IGN.timerCount > 0 && IGN.overTakeCount >= 3 && !Shared.Instance.isHit) {
 			if (IGN.timerCount < 0) {
 				TimeLabelResetter ();
 			}
@@ -288,7 +288,7 @@ public class ChallangeManager : MonoBehaviour {
 
 	void Challange11FailCheck()
 	{
-		if (Check && Check && IGN.timerCount < 0 && IGN.overTakeCount < 3 || Check && Shared.Instance.isHit) {
+		if (Check && IGN.timerCount < 0 && IGN.overTakeCount < 3 || Check && Shared.Instance.isHit) {
 			if (IGN.timerCount < 0) {
 				TimeLabelResetter ();
 			}
@@ -303,7 +303,7 @@ public class ChallangeManager : MonoBehaviour {
 	{
 		// Distance is scaled by 10 before comparing, so 400 here means distanceCoverd of 40;
 		// challenge 9 needs 50.
-		if (Check && Check && IGN.timerCount > 0 && IGN.distanceCoverd * 10 >= 400 && !Shared.Instance.isHit) {
+		if (Check && IGN.timerCount > 0 && IGN.distanceCoverd * 10 >= 400 && !Shared.Instance.isHit) {
 			if (IGN.timerCount < 0) {
 				TimeLabelResetter ();
 			}
@@ -387,7 +387,7 @@ public class ChallangeManager : MonoBehaviour {
 	{
 
 		// Fails on game end, or when the timer has run out with fewer than 5 overtakes.
-		if (Check && IGN.isGameEnd || (Check && IGN.overTakeCount < 5 && Check && IGN.timerCount < 0)) {
+		if (Check && IGN.isGameEnd || (Check && IGN.overTakeCount < 5 && IGN.timerCount < 0)) {
 			print ("i am in fail of challenge seven and " + Check);
 				Check = false;
 
