@@ -33,7 +33,6 @@ public class CarCamInteriorTarget : MonoBehaviour {
 		}
 
 	
-		transform.position= new Vector3 (transform.position.x, transform.position.y, transform.position.z);
 		transform.rotation = car.transform.rotation;
 
 	
