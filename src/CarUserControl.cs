@@ -22,7 +22,7 @@ public class CarUserControl : MonoBehaviour
 
 
     private AudioSource[] sound;
-    private AudioSource sounds;
+    private AudioSource crashSound;
 
 
     private int latecount;
@@ -37,7 +37,7 @@ public class CarUserControl : MonoBehaviour
     {
         sound = GetComponents<AudioSource>();
         // Index 1 is the crash sound; needs at least two AudioSources.
-        sounds = sound[1];
+        crashSound = sound[1];
 		
         // Needs an object tagged "InGame" carrying InGameNotifier, or Start throws.
         inGameNotifier = GameObject.FindGameObjectWithTag("InGame").GetComponent<InGameNotifier>();
@@ -125,7 +125,7 @@ public class CarUserControl : MonoBehaviour
 
     public IEnumerator Vibrate()
     {
-        sounds.Play();
+        crashSound.Play();
         yield return null;
     }
 
