@@ -61,39 +61,39 @@ namespace setup
 		public bool isLoggingEnabled;
 		
 		[SerializeField]
-		public string IOSLeaderboard1 = "com.example.oneway";
+		public string IOSLeaderboard1 = IOSLeaderboard1Default;
 		
 		[SerializeField]
-		public string IOSLeaderboard2 = "com.example.twoway";
+		public string IOSLeaderboard2 = IOSLeaderboard2Default;
 		
 		[SerializeField]
-		public string IOSLeaderboard3 = "com.example.timed";
-		
-		
-		[SerializeField]
-		public string AndroidLeaderboard1 = "com.example.oneway";
-		
-		[SerializeField]
-		public string AndroidLeaderboard2 = "com.example.twoway";
-		
-		[SerializeField]
-		public string AndroidLeaderboard3 = "com.example.timed";
+		public string IOSLeaderboard3 = IOSLeaderboard3Default;
 		
 		
 		[SerializeField]
-		public string GoogleAdsIOS = "YOUR_IOS_AD_UNIT_ID";
+		public string AndroidLeaderboard1 = AndroidLeaderboard1Default;
 		
 		[SerializeField]
-		public string GoogleAdsAndroid = "YOUR_ANDROID_AD_UNIT_ID";
+		public string AndroidLeaderboard2 = AndroidLeaderboard2Default;
 		
 		[SerializeField]
-		public string IOSURL="https://itunes.apple.com/app/idYOUR_ID";
+		public string AndroidLeaderboard3 = AndroidLeaderboard3Default;
+		
 		
 		[SerializeField]
-		public string AndroidURL="market://details?id=YOUR_ID";
+		public string GoogleAdsIOS = GoogleAdsIOSDefault;
 		
 		[SerializeField]
-		public float CoinAmount=5000.0f;
+		public string GoogleAdsAndroid = GoogleAdsAndroidDefault;
+		
+		[SerializeField]
+		public string IOSURL = IOSURLDefault;
+		
+		[SerializeField]
+		public string AndroidURL = AndroidURLDefault;
+		
+		[SerializeField]
+		public float CoinAmount = CoinAmountDefault;
 		
 		[SerializeField]
 		public int selectedAndroidPlatformIndex;		
