@@ -254,7 +254,7 @@ public class MenuTests
 		Assert.True(Session.Active("Challenge"));
 	}
 
-	// onMultiplierPurchase is a mended join: it must reach the store too.
+	// Each purchase button, onMultiplierPurchase too, reaches the store.
 	[Theory]
 	[InlineData("on25000Click", "com.jalvatro.carracingchellenge25000")]
 	[InlineData("onUnlockAllClick", "unlock")]

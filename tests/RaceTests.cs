@@ -198,7 +198,7 @@ public class RaceTests
 	[Theory]
 	[InlineData("ChangeCar", "SelectedCar", "02", "PlayerCar02", "PlayerCar01")]
 	[InlineData("ChangeCtrls", "Controller", "isAnalog", "ArrowControls", "TiltControls")]
-	[InlineData("ChangeEnv", "SelectedEnv", "02", "Env02", "Env01")] // mended: Awake reads Shared.Instance.env
+	[InlineData("ChangeEnv", "SelectedEnv", "02", "Env02", "Env01")] // Awake reads Shared.Instance.env
 	public void SceneButtonsSaveTheNextChoiceAndReloadWithIt(string button, string key, string value, string shown, string hidden)
 	{
 		var s = Race();
