@@ -20,7 +20,6 @@ public static class Scenes
 	{
 		{ "DayRewards", 5 }, { "speedBar", 3 }, { "handlingBar", 3 }, { "brakingBar", 3 }, { "cars", 7 }, { "audio", 1 },
 	};
-	static readonly float[] laneX = { -3.0209f, -1.1068f, 1.1068f, 3.0209f };
 	static readonly Vector3 carSize = new Vector3(1.4f, 1.5f, 4f);
 	static readonly Vector3 playerStart = new Vector3(1.5f, 0f, 0f);
 
@@ -273,7 +272,7 @@ public static class Scenes
 	static TransformCarControllerAI Traffic(string name, int lane, float z, float speed, GameObject envStart, GameObject envEnd)
 	{
 		var car = new GameObject(name);
-		car.transform.position = new Vector3(laneX[lane - 1], 0f, z);
+		car.transform.position = new Vector3(TransformCarControllerAI.laneCentres[lane - 1], 0f, z);
 		var ai = car.AddComponent<TransformCarControllerAI>();
 		ai.lane = lane;
 		ai.MaxSpeed = speed;

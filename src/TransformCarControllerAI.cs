@@ -14,7 +14,7 @@ public class TransformCarControllerAI : MonoBehaviour {
 	public float MaxSpeed = 0.35f;
 
 	// The middles of InGameNotifier's lane bands.
-	private static readonly float[] laneCentres = {-3.0209f, -1.1068f, 1.1068f, 3.0209f};
+	public static readonly float[] laneCentres = {-3.0209f, -1.1068f, 1.1068f, 3.0209f};
 	private const float LaneChangeSpeed = 0.04f;
 
 	public void Move(float steer, float accel)

@@ -14,12 +14,9 @@ public class TransformCarControllerAI2Way : MonoBehaviour {
 	public float MaxSpeed = 0.35f;
 	public Transform spawnPoint;
 
-	// The middles of InGameNotifier's lane bands.
-	private static readonly float[] laneCentres = {-3.0209f, -1.1068f, 1.1068f, 3.0209f};
-
 	void OnEnable()
 	{
-		transform.position = new Vector3(laneCentres[lane - 1], transform.position.y, spawnPoint.position.z);
+		transform.position = new Vector3(TransformCarControllerAI.laneCentres[lane - 1], transform.position.y, spawnPoint.position.z);
 	}
 
 	void FixedUpdate()
